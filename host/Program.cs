@@ -28,9 +28,7 @@ public static class Program {
 					Console.WriteLine("nothing tagged " + word[1] + " to hit");
 					continue;
 				}
-				// As the physics engine would, the hit goes to every live object.
-				foreach (GameObject o in PlayerLoop.objects.ToArray())
-					o.SendMessage("OnControllerColliderHit", new ControllerColliderHit(hit));
+				PlayerLoop.Hit(hit);
 			} else if (!(command == "wait" && word.Length == 2 && float.TryParse(word[1], out seconds))) {
 				Console.WriteLine("not a command: " + line + " (click X Y, key NAME, button NAME, hit TAG, wait S)");
 				continue;

@@ -62,6 +62,13 @@ namespace UnityEngine {
 			doomed.Clear();
 		}
 
+		// The player's controller runs into the target; as the physics engine would, the hit goes to
+		// every live object.
+		public static void Hit(GameObject target) {
+			foreach (GameObject o in objects.ToArray())
+				o.SendMessage("OnControllerColliderHit", new ControllerColliderHit(target));
+		}
+
 		static List<Component> Parts() {
 			List<Component> parts = new List<Component>();
 			foreach (GameObject o in objects)
