@@ -20,7 +20,7 @@ namespace UnityEngine {
 		}
 
 		public static Object Instantiate(Object original) {
-			GameObject from = original is Component part ? part.gameObject : (GameObject)original;
+			GameObject from = ObjectOf(original);
 			GameObject copy = new GameObject(from.name + "(Clone)", false);
 			copy.tag = from.tag;
 			copy.components.Clear();
@@ -32,19 +32,24 @@ namespace UnityEngine {
 
 		public static Object Instantiate(Object original, Vector3 position, Quaternion rotation) {
 			Object copy = Instantiate(original);
-			(copy is Component part ? part.gameObject : (GameObject)copy).transform.position = position;
+			ObjectOf(copy).transform.position = position;
 			return copy;
 		}
 
-		// Takes the object, or the component's object, out of the scene at the end of the frame.
+		// Takes the object out of the scene at the end of the frame.
 		public static void Destroy(Object target) {
-			GameObject doomed = target is Component part ? part.gameObject : target as GameObject;
+			GameObject doomed = ObjectOf(target);
 			if (doomed != null)
 				PlayerLoop.doomed.Add(doomed);
 		}
 
 		public static void DontDestroyOnLoad(Object target) {
-			(target is Component part ? part.gameObject : (GameObject)target).kept = true;
+			ObjectOf(target).kept = true;
+		}
+
+		// The game object itself, or a component's object.
+		static GameObject ObjectOf(Object target) {
+			return target is Component part ? part.gameObject : target as GameObject;
 		}
 	}
 
