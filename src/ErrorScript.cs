@@ -14,6 +14,9 @@ public class ErrorScript : UnityEngine.MonoBehaviour
 	[NonSerialized]
 	public static string messageToLabel;
 
+	// Only one ShowError runs at a time, though OnGUI is called at least once a frame.
+	bool showing = false;
+
 	public virtual void Update()
 	{
 	}
@@ -21,7 +24,10 @@ public class ErrorScript : UnityEngine.MonoBehaviour
 	public virtual void OnGUI()
 	{
 		if (Error){
-			StartCoroutine(ShowError());
+			if (!showing){
+				showing = true;
+				StartCoroutine(ShowError());
+			}
 			UnityEngine.GUI.color = color;
 			UnityEngine.GUI.Label((new UnityEngine.Rect(((UnityEngine.Screen.width / 2) - 100), (UnityEngine.Screen.height / 2), 200, 30)), messageToLabel);
 		}
@@ -42,6 +48,7 @@ public class ErrorScript : UnityEngine.MonoBehaviour
 		}
 		// Clearing Error hides the label until a pickup or GameManage sets it again.
 		Error = false;
+		showing = false;
 	}
 
 	public virtual void Main()

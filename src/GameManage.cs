@@ -33,7 +33,8 @@ public class GameManage : UnityEngine.MonoBehaviour
 
 	/// <summary>
 	/// These statics survive scene loads, so each start of the level resets counts, pause flags,
-	/// timeout and timeScale; a restart from the frozen pause menu would otherwise stay frozen.
+	/// timeout, the message and timeScale; a restart from the frozen pause menu would otherwise stay
+	/// frozen and show the out-of-time message.
 	/// </summary>
 	public virtual void Start()
 	{
@@ -43,6 +44,7 @@ public class GameManage : UnityEngine.MonoBehaviour
 		GameManage.berriesCollected = 0;
 		UnityEngine.Time.timeScale = 1;
 		GameManage.timeOut = false;
+		ErrorScript.Error = false;
 		buttonWidth = (UnityEngine.Screen.width / 8);
 		buttonHeight = (UnityEngine.Screen.height / 8);
 		CreateManager = true;

@@ -196,6 +196,8 @@ public class GameTests {
 		Assert.Contains("PauseMenu(Clone)", Names());
 		Assert.NotNull(Drawn("Restart"));
 		Assert.Null(Drawn("Continue"));
+		Click(640, 450);
+		Assert.Null(Drawn("You have run out of time!"));
 	}
 
 	[Fact]
@@ -204,7 +206,9 @@ public class GameTests {
 		Play(RuntimePlatform.WindowsPlayer, "LevelOne");
 		Hit("Wood");
 		Assert.Equal(Color.red, Drawn("You gained a piece of wood!").color);
-		Run(6);
+		Run(3);
+		Assert.InRange(Drawn("You gained a piece of wood!").color.a, 0f, 0.9f);
+		Run(3);
 		Assert.Null(Drawn("You gained a piece of wood!"));
 	}
 
