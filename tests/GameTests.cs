@@ -202,7 +202,6 @@ public class GameTests {
 
 	[Fact]
 	public void MessageShowsInRedThenClears() {
-		ErrorScript.Error = false;
 		Play(RuntimePlatform.WindowsPlayer, "LevelOne");
 		Hit("Wood");
 		Assert.Equal(Color.red, Drawn("You gained a piece of wood!").color);
