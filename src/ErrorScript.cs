@@ -1,9 +1,8 @@
 using System.Collections;
 using System.Collections.Generic;
 using System;
-using Serializable=System.SerializableAttribute;
 
-[@Serializable]
+[Serializable]
 public class ErrorScript : UnityEngine.MonoBehaviour
 {
 	[NonSerialized]

@@ -1,7 +1,6 @@
 using System;
-using Serializable=System.SerializableAttribute;
 
-[@Serializable]
+[Serializable]
 public class Intro : UnityEngine.MonoBehaviour
 {
 	 public int boxHeight = 0;

@@ -1,7 +1,6 @@
 using System;
-using Serializable=System.SerializableAttribute;
 
-[@Serializable]
+[Serializable]
 public class WoodCollector : UnityEngine.MonoBehaviour
 {
 
