@@ -23,8 +23,4 @@ public class AudioScript : UnityEngine.MonoBehaviour
 			UnityEngine.Object.DontDestroyOnLoad(gameObject);
 		}
 	}
-
-	public virtual void Main()
-	{
-	}
 }

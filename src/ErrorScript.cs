@@ -49,8 +49,4 @@ public class ErrorScript : UnityEngine.MonoBehaviour
 		Error = false;
 		showing = false;
 	}
-
-	public virtual void Main()
-	{
-	}
 }

@@ -143,8 +143,4 @@ public class GameManage : UnityEngine.MonoBehaviour
 		UnityEngine.GUI.color = UnityEngine.Color.red;
 		UnityEngine.GUI.Label(new UnityEngine.Rect((UnityEngine.Screen.width * 0.5f), 0, UnityEngine.Screen.width, UnityEngine.Screen.height), (GameManage.Timer).ToString());
 	}
-
-	public virtual void Main()
-	{
-	}
 }

@@ -49,8 +49,4 @@ public class GameManage2 : UnityEngine.MonoBehaviour
 			UnityEngine.Application.LoadLevel("MainMenu");
 		}
 	}
-
-	public virtual void Main()
-	{
-	}
 }

@@ -59,8 +59,4 @@ public class Intro : UnityEngine.MonoBehaviour
 			GameManage.buttonPressed = true;
 		}
 	}
-
-	public virtual void Main()
-	{
-	}
 }

@@ -54,8 +54,4 @@ public class MainMenu : UnityEngine.MonoBehaviour
 			playButtonPressed = true;
 		}
 	}
-
-	public virtual void Main()
-	{
-	}
 }

@@ -56,8 +56,4 @@ public class PauseMenuScript : UnityEngine.MonoBehaviour
 			sendCloseMessage = false;
 		}
 	}
-
-	public virtual void Main()
-	{
-	}
 }

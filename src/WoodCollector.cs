@@ -29,8 +29,4 @@ public class WoodCollector : UnityEngine.MonoBehaviour
 			GameManage.berriesCollected = (GameManage.berriesCollected + 1);
 		}
 	}
-
-	public virtual void Main()
-	{
-	}
 }
