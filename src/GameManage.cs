@@ -52,12 +52,12 @@ public class GameManage : UnityEngine.MonoBehaviour
 		if (((UnityEngine.Application.platform == UnityEngine.RuntimePlatform.WindowsEditor) ||(UnityEngine.Application.platform == UnityEngine.RuntimePlatform.WindowsPlayer))){
 			UnityEngine.Object.Destroy(UnityEngine.GameObject.FindWithTag("AndroidControlls"));
 			UnityEngine.Object.Destroy(UnityEngine.GameObject.FindWithTag("AndroidTouchPads"));
-			UnityEngine.Transform tempControler = (UnityEngine.Transform)UnityEngine.Object.Instantiate(WindowsController, new UnityEngine.Vector3(55, 22, 60), UnityEngine.Quaternion.identity);
+			UnityEngine.Object.Instantiate(WindowsController, new UnityEngine.Vector3(55, 22, 60), UnityEngine.Quaternion.identity);
 		}
 		if ((UnityEngine.Application.platform == UnityEngine.RuntimePlatform.OSXEditor)){
 			UnityEngine.Object.Destroy(UnityEngine.GameObject.FindWithTag("AndroidControlls"));
 			UnityEngine.Object.Destroy(UnityEngine.GameObject.FindWithTag("AndroidTouchPads"));
-			UnityEngine.Transform tempControler = (UnityEngine.Transform)UnityEngine.Object.Instantiate(WindowsController, new UnityEngine.Vector3(55, 22, 60), UnityEngine.Quaternion.identity);
+			UnityEngine.Object.Instantiate(WindowsController, new UnityEngine.Vector3(55, 22, 60), UnityEngine.Quaternion.identity);
 		}
 	}
 
