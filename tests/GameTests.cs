@@ -1,5 +1,5 @@
-// One test a job of the game, through the host's scenes, then the branches the jobs rest on. The
-// game's and the stand-in's statics survive between tests, which run one at a time in this class.
+// One test for each thing the game does, through the host's scenes, then the branches those rest on.
+// The statics of the game and the stand-in survive between tests, which run one at a time here.
 using System.Linq;
 using UnityEngine;
 using Xunit;
